@@ -61,7 +61,7 @@ namespace Zalvotia.Ics.MaterialManagement.Web.Menus
 
             if (await context.IsGrantedAsync("MaterialManagement.MaterialConsumeRecord"))
             {
-                group.AddItem(new ApplicationMenuItem("MaterialManagement.MaterialConsumeRecord", l["Menu:MaterialConsumeRecord"], "/MaterialManagement/Records/MaterialConsumeRecord"));
+                group.AddItem(new ApplicationMenuItem("MaterialManagement.MaterialConsumeRecord", l["Menu:MaterialConsumeRecord"], "/Cpm/Materials/CpmMaterialConsumeRecord"));
             }
 
             #endregion
@@ -110,7 +110,7 @@ namespace Zalvotia.Ics.MaterialManagement.Web.Menus
 
             if (await context.IsGrantedAsync("MaterialManagement.MaterialInventoryDetail"))
             {
-                group.AddItem(new ApplicationMenuItem("MaterialManagement.MaterialInventoryDetail", l["Menu:MaterialInventoryDetail"], "/MaterialManagement/Records/MaterialInventoryDetail"));
+                group.AddItem(new ApplicationMenuItem("MaterialManagement.MaterialInventoryDetail", l["Menu:MaterialInventoryDetail"], "/MaterialManagement/Records/CpmMaterialInventoryDetail"));
             }
             #endregion
             #endregion
