@@ -5,6 +5,7 @@ using Zalvotia.Ics.MaterialManagement.Records.Dtos;
 using Zalvotia.Ics.MaterialManagement.Web.Pages.MaterialManagement.Records.CpmMaterialInventory.ViewModels;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.ModelBinding;
 using System.ComponentModel.DataAnnotations;
 
 namespace Zalvotia.Ics.MaterialManagement.Web.Pages.MaterialManagement.Records.CpmMaterialInventory
@@ -18,9 +19,10 @@ namespace Zalvotia.Ics.MaterialManagement.Web.Pages.MaterialManagement.Records.C
         public CreateEditCpmMaterialInventoryViewModel ViewModel { get; set; }
 
         /// <summary>
-        /// ExcelFile has no BindProperty, so it is never bound from the post and is not passed to
-        /// CreateAsync.
+        /// ExcelFile is never bound from the post (an IFormFile binds by its type unless BindNever
+        /// says otherwise) and is not passed to CreateAsync.
         /// </summary>
+        [BindNever]
         [Required]
         [Display(Name = "CpmMaterialInventoryExcel")]
         [DataType(DataType.Upload)]
