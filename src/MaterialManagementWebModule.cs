@@ -10,24 +10,23 @@ using Zalvotia.Ics.MaterialManagement.Web.Components.MaterialManagement.Material
 using Zalvotia.Ics.MaterialManagement.Web.Components.MaterialManagement.MaterialSupplierHomeWidget;
 using Zalvotia.Ics.MaterialManagement.Web.Menus;
 
-namespace Zalvotia.Ics.MaterialManagement.Web
+namespace Zalvotia.Ics.MaterialManagement.Web;
+
+/// <summary>
+/// Registers the module's database (connection string "MaterialManagement"), its main-menu
+/// contributor and its dashboard widgets; the application services register themselves.
+/// </summary>
+public class MaterialManagementWebModule : AbpModule
 {
-    /// <summary>
-    /// Registers the module's database (connection string "MaterialManagement"), its main-menu
-    /// contributor and its dashboard widgets; the application services register themselves.
-    /// </summary>
-    public class MaterialManagementWebModule : AbpModule
+    public override void ConfigureServices(ServiceConfigurationContext context)
     {
-        public override void ConfigureServices(ServiceConfigurationContext context)
-        {
-            context.Services.AddDbContext<MaterialManagementDbContext>((serviceProvider, options) =>
-                options.UseSqlite(serviceProvider.GetRequiredService<IConfiguration>().GetConnectionString("MaterialManagement")));
+        context.Services.AddDbContext<MaterialManagementDbContext>((serviceProvider, options) =>
+            options.UseSqlite(serviceProvider.GetRequiredService<IConfiguration>().GetConnectionString("MaterialManagement")));
 
-            Configure<AbpNavigationOptions>(options => options.MenuContributors.Add(new MaterialManagementMenuContributor()));
+        Configure<AbpNavigationOptions>(options => options.MenuContributors.Add(new MaterialManagementMenuContributor()));
 
-            context.Services.AddTransient<AbstractDashboardWidgetComponent, MaterialRecordHomeWidgetDashboardWidgetComponent>();
-            context.Services.AddTransient<AbstractDashboardWidgetComponent, MaterialMaterialRateHomeWidgetDashboardWidgetComponent>();
-            context.Services.AddTransient<AbstractDashboardWidgetComponent, MaterialSupplierHomeWidgetDashboardWidgetComponent>();
-        }
+        context.Services.AddTransient<AbstractDashboardWidgetComponent, MaterialRecordHomeWidgetDashboardWidgetComponent>();
+        context.Services.AddTransient<AbstractDashboardWidgetComponent, MaterialMaterialRateHomeWidgetDashboardWidgetComponent>();
+        context.Services.AddTransient<AbstractDashboardWidgetComponent, MaterialSupplierHomeWidgetDashboardWidgetComponent>();
     }
 }

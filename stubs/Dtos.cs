@@ -1,39 +1,38 @@
 // Stand-in for ABP's DTO base types (Volo.Abp.Application.Dtos).
 using System.Collections.Generic;
 
-namespace Volo.Abp.Application.Dtos
+namespace Volo.Abp.Application.Dtos;
+
+public class EntityDto<TKey>
 {
-    public class EntityDto<TKey>
+    public TKey Id { get; set; }
+}
+
+public class ListResultDto<T>
+{
+    public IReadOnlyList<T> Items { get; set; }
+
+    public ListResultDto(IReadOnlyList<T> items)
     {
-        public TKey Id { get; set; }
+        Items = items;
     }
+}
 
-    public class ListResultDto<T>
+public class PagedResultDto<T> : ListResultDto<T>
+{
+    public long TotalCount { get; set; }
+
+    public PagedResultDto(long totalCount, IReadOnlyList<T> items) : base(items)
     {
-        public IReadOnlyList<T> Items { get; set; }
-
-        public ListResultDto(IReadOnlyList<T> items)
-        {
-            Items = items;
-        }
+        TotalCount = totalCount;
     }
+}
 
-    public class PagedResultDto<T> : ListResultDto<T>
-    {
-        public long TotalCount { get; set; }
+public class PagedAndSortedResultRequestDto
+{
+    public int SkipCount { get; set; }
 
-        public PagedResultDto(long totalCount, IReadOnlyList<T> items) : base(items)
-        {
-            TotalCount = totalCount;
-        }
-    }
+    public int MaxResultCount { get; set; } = 10;
 
-    public class PagedAndSortedResultRequestDto
-    {
-        public int SkipCount { get; set; }
-
-        public int MaxResultCount { get; set; } = 10;
-
-        public string Sorting { get; set; }
-    }
+    public string Sorting { get; set; }
 }

@@ -10,100 +10,99 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.Options;
 
-namespace Volo.Abp.UI.Navigation
+namespace Volo.Abp.UI.Navigation;
+
+public interface IMenuContributor
 {
-    public interface IMenuContributor
+    Task ConfigureMenuAsync(MenuConfigurationContext context);
+}
+
+public class AbpNavigationOptions
+{
+    public List<IMenuContributor> MenuContributors { get; } = new();
+}
+
+public class ApplicationMenu
+{
+    public string Name { get; }
+
+    public List<ApplicationMenuItem> Items { get; } = new();
+
+    public ApplicationMenu(string name)
     {
-        Task ConfigureMenuAsync(MenuConfigurationContext context);
+        Name = name;
     }
 
-    public class AbpNavigationOptions
+    public ApplicationMenu AddItem(ApplicationMenuItem item)
     {
-        public List<IMenuContributor> MenuContributors { get; } = new();
+        Items.Add(item);
+        return this;
+    }
+}
+
+public class ApplicationMenuItem
+{
+    public string Name { get; }
+
+    public string DisplayName { get; }
+
+    public string Url { get; }
+
+    public List<ApplicationMenuItem> Items { get; } = new();
+
+    public ApplicationMenuItem(string name, string displayName, string url = null)
+    {
+        Name = name;
+        DisplayName = displayName;
+        Url = url;
     }
 
-    public class ApplicationMenu
+    public ApplicationMenuItem AddItem(ApplicationMenuItem item)
     {
-        public string Name { get; }
+        Items.Add(item);
+        return this;
+    }
+}
 
-        public List<ApplicationMenuItem> Items { get; } = new();
+public class MenuConfigurationContext
+{
+    public ApplicationMenu Menu { get; }
 
-        public ApplicationMenu(string name)
-        {
-            Name = name;
-        }
+    public IServiceProvider ServiceProvider { get; }
 
-        public ApplicationMenu AddItem(ApplicationMenuItem item)
-        {
-            Items.Add(item);
-            return this;
-        }
+    public MenuConfigurationContext(ApplicationMenu menu, IServiceProvider serviceProvider)
+    {
+        Menu = menu;
+        ServiceProvider = serviceProvider;
     }
 
-    public class ApplicationMenuItem
+    public IStringLocalizer GetLocalizer<TResource>() => ServiceProvider.GetRequiredService<IStringLocalizer<TResource>>();
+
+    public Task<bool> IsGrantedAsync(string name)
     {
-        public string Name { get; }
+        var granted = ServiceProvider.GetRequiredService<IConfiguration>()["SignedInUser:Permissions"] ?? "";
+        return Task.FromResult(granted.Split(',', StringSplitOptions.TrimEntries).Contains(name));
+    }
+}
 
-        public string DisplayName { get; }
+public class MenuManager
+{
+    private readonly AbpNavigationOptions _options;
+    private readonly IServiceProvider _serviceProvider;
 
-        public string Url { get; }
-
-        public List<ApplicationMenuItem> Items { get; } = new();
-
-        public ApplicationMenuItem(string name, string displayName, string url = null)
-        {
-            Name = name;
-            DisplayName = displayName;
-            Url = url;
-        }
-
-        public ApplicationMenuItem AddItem(ApplicationMenuItem item)
-        {
-            Items.Add(item);
-            return this;
-        }
+    public MenuManager(IOptions<AbpNavigationOptions> options, IServiceProvider serviceProvider)
+    {
+        _options = options.Value;
+        _serviceProvider = serviceProvider;
     }
 
-    public class MenuConfigurationContext
+    public async Task<ApplicationMenu> GetAsync(string name)
     {
-        public ApplicationMenu Menu { get; }
-
-        public IServiceProvider ServiceProvider { get; }
-
-        public MenuConfigurationContext(ApplicationMenu menu, IServiceProvider serviceProvider)
+        var context = new MenuConfigurationContext(new ApplicationMenu(name), _serviceProvider);
+        foreach (var contributor in _options.MenuContributors)
         {
-            Menu = menu;
-            ServiceProvider = serviceProvider;
+            await contributor.ConfigureMenuAsync(context);
         }
-
-        public IStringLocalizer GetLocalizer<TResource>() => ServiceProvider.GetRequiredService<IStringLocalizer<TResource>>();
-
-        public Task<bool> IsGrantedAsync(string name)
-        {
-            var granted = ServiceProvider.GetRequiredService<IConfiguration>()["SignedInUser:Permissions"] ?? "";
-            return Task.FromResult(granted.Split(',', StringSplitOptions.TrimEntries).Contains(name));
-        }
-    }
-
-    public class MenuManager
-    {
-        private readonly AbpNavigationOptions _options;
-        private readonly IServiceProvider _serviceProvider;
-
-        public MenuManager(IOptions<AbpNavigationOptions> options, IServiceProvider serviceProvider)
-        {
-            _options = options.Value;
-            _serviceProvider = serviceProvider;
-        }
-
-        public async Task<ApplicationMenu> GetAsync(string name)
-        {
-            var context = new MenuConfigurationContext(new ApplicationMenu(name), _serviceProvider);
-            foreach (var contributor in _options.MenuContributors)
-            {
-                await contributor.ConfigureMenuAsync(context);
-            }
-            return context.Menu;
-        }
+        return context.Menu;
     }
 }

@@ -1,8 +1,7 @@
 using Volo.Abp.AspNetCore.Mvc;
 
-namespace Zalvotia.Ics.MaterialManagement.Web.Pages
+namespace Zalvotia.Ics.MaterialManagement.Web.Pages;
+
+public abstract class MaterialManagementPageModel : AbpPageModel
 {
-    public abstract class MaterialManagementPageModel : AbpPageModel
-    {
-    }
 }
