@@ -182,7 +182,7 @@ public class MaterialManagementTests
     [Fact]
     public async Task Dashboard_DrawsTheMaterialShareChart_AfterLoadingECharts()
     {
-        using var factory = await DashboardHostAsync(10, 30, 60);
+        using var factory = await DashboardHostAsync(5, 15, 30);
         var client = factory.CreateClient();
         var html = await client.GetStringAsync("/");
         var rows = JsonSerializer.Deserialize<JsonElement[]>(WebUtility.HtmlDecode(Regex.Match(html, "data-rows=\"([^\"]*)").Groups[1].Value));
@@ -196,9 +196,9 @@ public class MaterialManagementTests
     [Fact]
     public async Task Dashboard_ShowsTheSupplierShares_OfTheTotalRecordedCount()
     {
-        using var factory = await DashboardHostAsync(10, 30, 60);
+        using var factory = await DashboardHostAsync(5, 15, 30);
         var html = await factory.CreateClient().GetStringAsync("/");
-        Assert.Matches("<td>Acme</td><td>40</td><td>40[.,]0", html);
-        Assert.Matches("<td>Borealis</td><td>60</td><td>60[.,]0", html);
+        Assert.Matches("<td>Acme</td><td>20</td><td>40[.,]0", html);
+        Assert.Matches("<td>Borealis</td><td>30</td><td>60[.,]0", html);
     }
 }
