@@ -29,8 +29,7 @@ namespace Zalvotia.Ics.MaterialManagement.Web.Components.MaterialManagement.Mate
         {
             // Falls back to 18rem when no height is stored; the key and the anonymous property
             // must both stay "height".
-            var objData = data.GetProperty("height", "18rem");
-            return new { height = objData };
+            return new { height = data.GetProperty("height", "18rem") };
         }
     }
 

@@ -28,8 +28,7 @@ namespace Zalvotia.Ics.MaterialManagement.Web.Components.MaterialManagement.Mate
         {
             // Falls back to 18rem when no height is stored; the property name must stay "height"
             // to bind to InvokeAsync.
-            var objData = data.GetProperty("height", "18rem");
-            return new { height = objData };
+            return new { height = data.GetProperty("height", "18rem") };
         }
     }
 

@@ -29,10 +29,9 @@ namespace Zalvotia.Ics.MaterialManagement.Web.Components.MaterialManagement.Mate
         {
             // Falls back to 18rem when the saved widget has no height, which matches the
             // InvokeAsync default.
-            var objData = data.GetProperty("height", "18rem");
             // The anonymous property name must match the InvokeAsync parameter name "height", or
             // the value will not bind.
-            return new { height = objData };
+            return new { height = data.GetProperty("height", "18rem") };
         }
     }
 
